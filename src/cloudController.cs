@@ -50,6 +50,13 @@ public class cloudController : MonoBehaviour {
 		gvPos = transform.position;
 		gvPos.x += gvSpeed;
 		transform.position = gvPos;
+
+		gvPosCameraNew = gvCamera.transform.position;
+		if(gvPosCameraNew.y > gvPosCameraOld.y)
+		{
+			followCamera();
+		}
+		gvPosCameraOld = gvPosCameraNew;
 	}
 
 	void followCamera()

@@ -137,7 +137,7 @@ public class i18nManager : MonoBehaviour
 ////////////////////////////////////////////////////////////////////////////////
 // getText
 //
- public string getText(string ivElementName, int ivElementPart, int ivElementIndex)
+ public string getText(string ivElementName, int ivElementPart = 0, int ivElementIndex = 0)
  {
   // Also stays empty if no entry matches, which the check below relies on.
   string lsReturnString    = string.Empty;

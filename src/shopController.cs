@@ -1,4 +1,5 @@
 using UnityEngine;
+using Soomla.Store;
 
 public class shopController : MonoBehaviour {
 
@@ -98,5 +99,14 @@ public class shopController : MonoBehaviour {
 		return false;
 	}
 	void buyWithSoomla(){
+		// Only the store's purchase event marks the item bought; an unpaid purchase changes nothing.
+		StoreEvents.OnItemPurchased = onItemPurchased;
+		StoreInventory.BuyItem(gaShopItems[gvCurrentItem].characterName);
+	}
+	void onItemPurchased(string ivItemId){
+		int lvItemNo = System.Array.IndexOf(gaCharactersName, ivItemId);
+		customPlayerPrefs.setInt (ivItemId,1);
+		customPlayerPrefs.setInt ("customCharacterItemNo", lvItemNo);
+		gaShopItems[lvItemNo].bought=true;
 	}
 }
