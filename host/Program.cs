@@ -105,7 +105,7 @@ public static class Program
 			TextMesh text = shown.GetComponent<TextMesh>();
 			SpriteRenderer sprite = shown.GetComponent<SpriteRenderer>();
 			string what = text != null ? "\"" + text.text.Replace("\n", "\\n") + "\"" + (text.color.IsWhite ? "" : " " + text.color)
-				: sprite != null && sprite.enabled ? "sprite " + sprite.sprite + (sprite.color.IsWhite ? "" : " " + sprite.color) : null;
+				: sprite != null && sprite.enabled ? "sprite " + (sprite.sprite ?? new Sprite("none")) + (sprite.color.IsWhite ? "" : " " + sprite.color) : null;
 			if (what == null) continue;
 			Collider box = shown.GetComponent<Collider>();
 			screen += "  " + shown.name + ": " + what + (box != null && box.enabled ? " [tap]" : "") + "\n";

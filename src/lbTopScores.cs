@@ -45,10 +45,11 @@ public class lbTopScores : MonoBehaviour {
 		int lvRank = 0;
 		foreach (object lvEntry in (List<object>)lvResponse["top"]) {
 			Dictionary<string, object> lvTopScore = (Dictionary<string, object>)lvEntry;
+			string lvNewLine = lvRank > 0 ? "\n" : string.Empty;
 			lvRank++;
-			lvRanks += lvRank + "\n";
-			lvNames += lvTopScore["name"] + "\n";
-			lvScores += lvTopScore["score"] + "\n";
+			lvRanks += lvNewLine + lvRank;
+			lvNames += lvNewLine + lvTopScore["name"];
+			lvScores += lvNewLine + lvTopScore["score"];
 		}
 
 		int lvScore = System.Convert.ToInt32(lvResponse["score"]);

@@ -28,9 +28,9 @@ public static class FB
 		callback(new FBResult());
 	}
 
-	public static void Feed(string link = "", string linkName = "", string linkCaption = "", string linkDescription = "", string picture = "", FacebookDelegate callback = null)
+	public static void Feed(string linkName = "", string linkCaption = "", string linkDescription = "", string picture = "", FacebookDelegate callback = null)
 	{
-		Console.WriteLine("Facebook: feed post \"" + linkName + "\" / \"" + linkDescription + "\" / \"" + linkCaption + "\" / " + picture + (link == "" ? "" : " / " + link));
+		Console.WriteLine("Facebook: feed post \"" + linkName + "\" / \"" + linkDescription + "\" / \"" + linkCaption + "\" / " + picture);
 		callback?.Invoke(new FBResult());
 	}
 }

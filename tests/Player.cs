@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Http;
 using UnityEngine;
 using Xunit;
 
@@ -22,6 +24,9 @@ public static class Player
 		gameConfig.gameRetry = gameConfig.gameOver = false;
 		Time.timeScale = 1f;
 		Engine.quit = false;
+		adaConfig.gaAdaConfig = null;
+		adaConfig.gvBannerIsActive = false;
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
 	}
 
 	public static string Play(string scene, params string[] commands)
@@ -39,6 +44,16 @@ public static class Player
 			Console.SetOut(console);
 		}
 		return output.ToString();
+	}
+
+	/// <summary>The studio's server stand-in, which the game reaches as through http_proxy.</summary>
+	public static StudioServer Server(string message = "Hello")
+	{
+		var server = new StudioServer("{\"scenes\":{\"1\":{\"adnetworkID\":7,\"adProb\":9},\"2\":{\"adnetworkID\":3,\"adProb\":9},"
+			+ "\"3\":{\"adnetworkID\":4,\"adProb\":9}},\"message\":" + (message == null ? "null" : "\"" + message + "\"") + "}");
+		server.Start(0);
+		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + server.Port);
+		return server;
 	}
 
 	public static T Find<T>(string name) where T : class => GameObject.Find(name)?.GetComponent<T>();

@@ -47,8 +47,7 @@ public class RoundTests
 		Assert.Equal("1", Player.Text("textScore"));
 		Assert.Equal("1", Player.Text("textCoins"));
 		Assert.True(Camera.main.transform.position.y > 20f);
-		GameObject[] cannons = Engine.activeObjects.Where(o => o.name == "cannon").ToArray();
-		Assert.True(cannons[cannons.Length - 1].transform.position.x < 0f, "the next cannon stands on the other side");
+		Assert.Contains(Engine.activeObjects, o => o.name == "cannon" && o.transform.position.x < 0f && o.transform.position.y > 20f);
 		Assert.Equal("game", Engine.loadedLevel);
 	}
 
