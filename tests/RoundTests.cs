@@ -41,6 +41,8 @@ public class RoundTests
 		string heard = Player.Fire(12f);
 		Assert.Contains("sound: cannonShot", heard);
 		Assert.Contains("particles: explosionParticle", heard);
+		Player.Then("wait 0.3");
+		Assert.NotEqual(0f, GameObject.Find("playerObj").transform.rotation.eulerZ);
 
 		heard = Player.Then("wait 3");
 		Assert.Contains("sound: scoreUp", heard);

@@ -76,10 +76,10 @@ namespace UnityEngine
 		public void Play() => Console.WriteLine("sound: " + (clip != null ? clip.name : "(none)"));
 	}
 
+	/// <summary>No animation plays: the sprite stays as it is.</summary>
 	public class Animator : Behaviour
 	{
-		public string lastTrigger;
-		public void SetTrigger(string name) => lastTrigger = name;
+		public void SetTrigger(string name) { }
 	}
 
 	public class ParticleSystem : Component

@@ -17,10 +17,8 @@ namespace UnityEngine
 
 		public static implicit operator bool(Object obj) => obj != null && !obj.destroyed;
 
-		public static Object Instantiate(Object original) =>
-			Instantiate(original, ((Component)original).transform.position, ((Component)original).transform.rotation);
-
-		/// <summary>Copies the hierarchy; references inside it point at the copies, as in Unity.</summary>
+		/// <summary>Copies the hierarchy; references inside it point at the copies, as in Unity. The
+		/// start keeps prefabs as inactive objects, so the copy is made active.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;

@@ -12,7 +12,6 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public float mass = 1f;
-		public bool useGravity = true;
 
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
@@ -65,7 +64,7 @@ namespace UnityEngine
 			List<Collider> colliders = Live();
 			foreach (Rigidbody body in Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Rigidbody>()).ToList())
 			{
-				if (body.useGravity) body.velocity += gravity * deltaTime;
+				body.velocity += gravity * deltaTime;
 				body.transform.position += body.velocity * deltaTime;
 				Collider own = body.GetComponent<Collider>();
 				if (own == null || !own.enabled || own.isTrigger) continue;
