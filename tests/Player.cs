@@ -29,22 +29,7 @@ public static class Player
 		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
 	}
 
-	public static string Play(string scene, params string[] commands)
-	{
-		var output = new StringWriter();
-		TextWriter console = Console.Out;
-		Console.SetOut(output);
-		try
-		{
-			Engine.LoadScene(scene);
-			foreach (string command in commands) Program.Do(command);
-		}
-		finally
-		{
-			Console.SetOut(console);
-		}
-		return output.ToString();
-	}
+	public static string Play(string scene, params string[] commands) => Capture(() => Engine.LoadScene(scene)) + Then(commands);
 
 	/// <summary>The studio's server stand-in, which the game reaches as through http_proxy.</summary>
 	public static StudioServer Server(string message = "Hello")
@@ -68,14 +53,20 @@ public static class Player
 		return Then("tap");
 	}
 
-	public static string Then(params string[] commands)
+	public static string Then(params string[] commands) => Capture(() =>
+	{
+		foreach (string command in commands) Program.Do(command);
+	});
+
+	/// <summary>What the game prints while the action runs.</summary>
+	static string Capture(Action action)
 	{
 		var output = new StringWriter();
 		TextWriter console = Console.Out;
 		Console.SetOut(output);
 		try
 		{
-			foreach (string command in commands) Program.Do(command);
+			action();
 		}
 		finally
 		{
