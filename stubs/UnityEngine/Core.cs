@@ -119,10 +119,7 @@ namespace UnityEngine
 			foreach (var entry in before)
 			{
 				if (!entry.Value && entry.Key.activeInHierarchy) Engine.Wake(entry.Key, false);
-				if (entry.Value && !entry.Key.activeInHierarchy)
-				{
-					foreach (Behaviour behaviour in entry.Key.components.OfType<Behaviour>().Where(b => b.enabled).ToList()) Engine.Send(behaviour, "OnDisable");
-				}
+				if (entry.Value && !entry.Key.activeInHierarchy) Engine.Disable(entry.Key);
 			}
 		}
 
