@@ -199,6 +199,7 @@ public class UIControllerGame : MonoBehaviour {
 		toggleLayerGameOver(false);
 		
 		popupPlayer();
+		StartCoroutine(playIntroSound(1.5f));
 		
 		gameConfig.setRandomBackgroundColors();
 	}

@@ -23,7 +23,7 @@ public class RoundTests
 		Assert.NotNull(GameObject.Find("popupPlayer"));
 		Assert.NotNull(GameObject.Find("buttonPlay"));
 
-		Player.Then("wait 2", "tap buttonPlay");
+		Assert.Contains("sound: intro", Player.Then("wait 2", "tap buttonPlay"));
 		Assert.Null(GameObject.Find("buttonPlay"));
 		Assert.Equal("0", Player.Text("textCoins"));
 		Assert.NotNull(GameObject.Find("tutorial"));
