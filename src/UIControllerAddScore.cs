@@ -52,7 +52,7 @@ public class UIControllerAddScore : MonoBehaviour {
 		foreach(GameObject lvElement in gaMoveDown)
 			iTween.MoveFrom(lvElement, iTween.Hash("y", 9.5f, "time", 1.5f, "easetype", "easeOutBounce"));
 		foreach(GameObject lvElement in gaMoveRight)
-			iTween.MoveFrom(lvElement, iTween.Hash("x", 2f, "time", 1.5f, "easetype", "easeOutBounce"));
+			iTween.MoveFrom(lvElement, iTween.Hash("x", -2f, "time", 1.5f, "easetype", "easeOutBounce"));
 		foreach(GameObject lvElement in gaMoveLeft)
 			iTween.MoveFrom(lvElement, iTween.Hash("x", 20.5f, "time", 1.5f, "easetype", "easeOutElastic"));
 		foreach(GameObject lvElement in gaMoveUp)

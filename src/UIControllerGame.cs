@@ -244,9 +244,9 @@ public class UIControllerGame : MonoBehaviour {
 			showTutorial(true);
 		
 		gameConfig.setRandomBackgroundColors();
-		// Play starts straight away under the tutorial overlay. toggleTutorialGameOnAfterWait
-		// calls toggleGameOn(true) again when the overlay is dismissed.
-		gvGameController.toggleGameOn(true);
+		// With the tutorial overlay up, toggleTutorialGameOnAfterWait starts play once it is
+		// dismissed.
+		gvGameController.toggleGameOn(!ivShowTutorial);
 	}
 	
 	

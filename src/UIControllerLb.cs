@@ -239,6 +239,9 @@ public class UIControllerLb : MonoBehaviour {
 				}
 				
 				if (gvRayHit.transform.gameObject.name == "buttonBack") {
+					if (gvShowInterstitial) {
+						gvAda.showInterstitial(1);
+					}
 					gameConfig.gameRetry = false;
 					gameConfig.gameOver = false;
 					gameConfig.gameStart = true;
@@ -302,6 +305,9 @@ public class UIControllerLb : MonoBehaviour {
 		
 		// Escape always leaves for the game scene's intro state, just as buttonBack does.
 		if (Input.GetKeyDown(KeyCode.Escape)) {
+			if (gvShowInterstitial) {
+				gvAda.showInterstitial(1);
+			}
 			gameConfig.gameRetry = false;
 			gameConfig.gameOver = false;
 			gameConfig.gameStart = true;

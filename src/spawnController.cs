@@ -51,7 +51,7 @@ public class spawnController : MonoBehaviour {
 		
 		// gvOldHeight keeps the same height from spawning again on every frame the player stays
 		// there.
-		if(lvSpawncheck==lvfloored && ivCurrentHeight!=gvOldHeight){
+		if(lvSpawncheck==lvfloored && ivCurrentHeight!=gvOldHeight && ivCurrentHeight>0){
 			if(gvDebug) Debug.Log (">>>Spawning cannon");
 			spawnCannon(ivOffsetY);
 			gvOldHeight = ivCurrentHeight;

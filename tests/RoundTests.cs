@@ -105,6 +105,9 @@ public class RoundTests
 		Player.Then("tap buttonReplay", "wait 1");
 		Assert.True(gameConfig.gameRetry);
 		Assert.NotNull(GameObject.Find("tutorial"));
+		Assert.False(Player.Find<gameController>("gameController").gvGameIsOn);
+		Assert.DoesNotContain("sound: cannonShot", Player.Then("tap", "wait 1"));
+		Assert.Null(GameObject.Find("tutorial"));
 		Assert.True(Player.Find<gameController>("gameController").gvGameIsOn);
 
 		foreach ((string button, string scene) in new[] { ("buttonAddScore", "addScore"), ("buttonLb", "lbAlltime"), ("buttonShop", "shop") })
