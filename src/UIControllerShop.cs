@@ -59,51 +59,51 @@ public class UIControllerShop : MonoBehaviour {
 	/// </summary>
 	void effectAtBegin()
 	{
-		foreach(GameObject gvObj in this.gaMoveDown)
+		foreach(GameObject lvObj in this.gaMoveDown)
 		{
-			iTween.MoveFrom(gvObj, iTween.Hash("y", 35f, 
+			iTween.MoveFrom(lvObj, iTween.Hash("y", 35f, 
 			                                   "time", 1.5f,
 			                                   "easetype", "easeOutBounce"));
 		}
 
-		foreach(GameObject gvObj in this.gaMoveRight)
+		foreach(GameObject lvObj in this.gaMoveRight)
 		{
-			iTween.MoveFrom(gvObj, iTween.Hash("x", -15f, 
+			iTween.MoveFrom(lvObj, iTween.Hash("x", -15f, 
 			                                   "time", 1.5f,
 			                                   "easetype", "easeOutBounce"));
 		}
 
-		foreach(GameObject gvObj in this.gaMoveLeft)
+		foreach(GameObject lvObj in this.gaMoveLeft)
 		{
-			iTween.MoveFrom(gvObj, iTween.Hash("x", 15.5f, 
+			iTween.MoveFrom(lvObj, iTween.Hash("x", 15.5f, 
 			                                   "time", 1.5f,
 			                                   "easetype", "easeOutElastic"));
 		}
 
-		foreach(GameObject gvObj in this.gaMoveUp)
+		foreach(GameObject lvObj in this.gaMoveUp)
 		{
-			iTween.MoveFrom(gvObj, iTween.Hash("y", -7f, 
+			iTween.MoveFrom(lvObj, iTween.Hash("y", -7f, 
 			                                   "time", 0.5f,
 			                                   "easetype", "linear"));
 		}
 
-		foreach(GameObject gvObj in this.gaFadeIn)
+		foreach(GameObject lvObj in this.gaFadeIn)
 		{
-			iTween.FadeFrom(gvObj, 0f, 2.5f);
+			iTween.FadeFrom(lvObj, 0f, 2.5f);
 		}
 
-		foreach(GameObject gvObj in this.gaPunchEffectOnetime)
+		foreach(GameObject lvObj in this.gaPunchEffectOnetime)
 		{
-			iTween.PunchScale(gvObj, iTween.Hash("x", 0.1f,
+			iTween.PunchScale(lvObj, iTween.Hash("x", 0.1f,
 			                                     "y", 0.1f,
 			                                     "time", 1.5f,
 			                                     "delay", 1f));
 		}
 
 		// The pingPong loop keeps pulsing until the object is destroyed with the scene.
-		foreach(GameObject gvObj in this.gaPunchEffectContinuous)
+		foreach(GameObject lvObj in this.gaPunchEffectContinuous)
 		{
-			iTween.PunchScale(gvObj, iTween.Hash("x", 0.9f,
+			iTween.PunchScale(lvObj, iTween.Hash("x", 0.9f,
 			                                     "y", 0.9f,
 			                                     "time", 1f,
 			                                     "loopType", "pingPong",
@@ -117,37 +117,37 @@ public class UIControllerShop : MonoBehaviour {
 	/// </summary>
 	void effectAtEnd()
 	{
-		foreach(GameObject gvObj in this.gaMoveDown)
+		foreach(GameObject lvObj in this.gaMoveDown)
 		{
-			iTween.MoveTo(gvObj, iTween.Hash("y", 35f, 
+			iTween.MoveTo(lvObj, iTween.Hash("y", 35f, 
 			                                   "time", 0.25f,
 			                                   "easetype", "linear"));
 		}
 
-		foreach(GameObject gvObj in this.gaMoveRight)
+		foreach(GameObject lvObj in this.gaMoveRight)
 		{
-			iTween.MoveTo(gvObj, iTween.Hash("x", -15f, 
+			iTween.MoveTo(lvObj, iTween.Hash("x", -15f, 
 			                                   "time", 0.25f,
 			                                   "easetype", "linear"));
 		}
 
-		foreach(GameObject gvObj in this.gaMoveLeft)
+		foreach(GameObject lvObj in this.gaMoveLeft)
 		{
-			iTween.MoveTo(gvObj, iTween.Hash("x", 15.5f, 
+			iTween.MoveTo(lvObj, iTween.Hash("x", 15.5f, 
 			                                   "time", 0.25f,
 			                                   "easetype", "linear"));
 		}
 
-		foreach(GameObject gvObj in this.gaMoveUp)
+		foreach(GameObject lvObj in this.gaMoveUp)
 		{
-			iTween.MoveTo(gvObj, iTween.Hash("y", -7f, 
+			iTween.MoveTo(lvObj, iTween.Hash("y", -7f, 
 			                                   "time", 0.25f,
 			                                   "easetype", "linear"));
 		}
 
-		foreach(GameObject gvObj in this.gaFadeIn)
+		foreach(GameObject lvObj in this.gaFadeIn)
 		{
-			iTween.FadeTo(gvObj, 0f, 2.5f);
+			iTween.FadeTo(lvObj, 0f, 2.5f);
 		}
 	}
 

@@ -140,25 +140,25 @@ public class adaController : MonoBehaviour, IRevMobListener {
 			{
 				// MiniJSON yields long or double for numbers. Convert.ToInt32 below accepts
 				// either, and also numeric strings.
-				Dictionary<string, object> responseObject = Json.Deserialize(lvRequestAttempt.text) as Dictionary<string, object>;
+				Dictionary<string, object> lvResponse = Json.Deserialize(lvRequestAttempt.text) as Dictionary<string, object>;
 	
-				object obj = 0;
-				if (responseObject != null && responseObject.TryGetValue ("adnetworkID", out obj)) {
+				object lvValue = 0;
+				if (lvResponse != null && lvResponse.TryGetValue ("adnetworkID", out lvValue)) {
 					if (gvDebugActive) { 
-						Debug.Log("ad network config found:" + obj.ToString());
+						Debug.Log("ad network config found:" + lvValue.ToString());
 					}
-					lvAdnetworkID = System.Convert.ToInt32(obj);
+					lvAdnetworkID = System.Convert.ToInt32(lvValue);
 				} else {
 					if (gvDebugActive) { 
 						Debug.Log("ad network config not found");
 					}
 					lvAdnetworkID = 0;
 				}
-				if (responseObject != null && responseObject.TryGetValue ("adProb", out obj)) {
+				if (lvResponse != null && lvResponse.TryGetValue ("adProb", out lvValue)) {
 				if (gvDebugActive) { 
-					Debug.Log("ad network probabilty found:" + obj.ToString());
+					Debug.Log("ad network probabilty found:" + lvValue.ToString());
 				}
-				lvAdProb = System.Convert.ToInt32(obj);
+				lvAdProb = System.Convert.ToInt32(lvValue);
 				} else {
 					if (gvDebugActive) { 
 						Debug.Log("ad network probabilty not found");

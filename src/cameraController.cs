@@ -52,12 +52,12 @@ public class cameraController : MonoBehaviour {
 
 			float lvPos = Mathf.Lerp(gvPosCurrent, gvFollowObj.position.y + gvOffset, gvLerpNum);
 
-			Vector3 vector = this.gameObject.transform.position;
+			Vector3 lvCameraPos = this.gameObject.transform.position;
 			
-			vector.x = this.gameObject.transform.position.x;
-			vector.y = lvPos;
-			vector.z = this.gameObject.transform.position.z;
-			this.gameObject.transform.position = vector;
+			lvCameraPos.x = this.gameObject.transform.position.x;
+			lvCameraPos.y = lvPos;
+			lvCameraPos.z = this.gameObject.transform.position.z;
+			this.gameObject.transform.position = lvCameraPos;
 
 			if(gvLerpNum > 1f)
 			{

@@ -32,22 +32,22 @@ public static class gameConfig {
 	public static void setRandomBackgroundColors()
 	{
 		//get a random value between 0 to 5 to determin background color
-		int ivRandomVal = Random.Range(0, 6);
+		int lvRandomVal = Random.Range(0, 6);
 
 		//generate the color
-		if(ivRandomVal <= 3)
+		if(lvRandomVal <= 3)
 		{
 			gvColorSky 		= gcColorSkyBlue;
 			gvColorClouds 	= gcColorCloudWhite;
 		}
 
-		if(ivRandomVal == 4)
+		if(lvRandomVal == 4)
 		{
 			gvColorSky 		= gcColorSkyBrown;
 			gvColorClouds 	= gcColorCloudBeige;
 		}
 
-		if(ivRandomVal == 5)
+		if(lvRandomVal == 5)
 		{
 			gvColorSky 		= gcColorSkyPurple;
 			gvColorClouds 	= gcColorSkyLavender;

@@ -29,16 +29,16 @@ public class reskinAnimationController : MonoBehaviour {
 
         SpriteRenderer[] lvSpriteComponents = GetComponents<SpriteRenderer>();
 
-        foreach(var renderer in lvSpriteComponents) {
+        foreach(var lvRenderer in lvSpriteComponents) {
 
-            string lvOldSpriteName = renderer.sprite.name;
+            string lvOldSpriteName = lvRenderer.sprite.name;
 
             Sprite lvMatchingSprite = System.Array.Find(lvNewSpriteSheet, element => element.name == lvOldSpriteName);
 
             // With no same-named sprite in the new sheet, the animated sprite is left unchanged.
             if (lvMatchingSprite) {
 
-                renderer.sprite = lvMatchingSprite;
+                lvRenderer.sprite = lvMatchingSprite;
             }
         }
     }
