@@ -193,21 +193,18 @@ public class UIControllerLb : MonoBehaviour {
 	
 	
 	private string cocatenateLinkDescr() {
-		string lvResult = gvI18nManager.getText("textFbLinkDescr");
-		return lvResult;
+		return gvI18nManager.getText("textFbLinkDescr");
 	}
 	
 	
 	private string cocatenateLinkName() {
 		// The share's link name is the score sentence built in presetUI.
-		string lvResult = gvFbLinkDescr;
-		return lvResult;
+		return gvFbLinkDescr;
 	}
 	
 	
 	private string cocatenateLinkCaption() {
-		string lvResult = gvI18nManager.getText("textFbLinkCaption");
-		return lvResult;
+		return gvI18nManager.getText("textFbLinkCaption");
 	}
 	
 	

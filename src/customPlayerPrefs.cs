@@ -10,17 +10,13 @@ public class customPlayerPrefs : MonoBehaviour {
 	}
 
 	public static int getInt(string ivVariable) {
-		int	lvRetVal = 0;
 		// A key that was never set reads as 0.
-		lvRetVal = PlayerPrefs.GetInt(ivVariable);
-		return lvRetVal;
+		return PlayerPrefs.GetInt(ivVariable);
 	}
 
 	public 	static string getString(string ivVariable) {
-		string	lvRetString = string.Empty;
 		// A key that was never set reads as PlayerPrefs' default.
-		lvRetString = PlayerPrefs.GetString(ivVariable);
-		return lvRetString;
+		return PlayerPrefs.GetString(ivVariable);
 	}
 
 	public static void setString(string ivVariable, string ivValue) {

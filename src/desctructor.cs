@@ -28,7 +28,7 @@ public class desctructor : MonoBehaviour {
 			{
 				Debug.Log("DESTROY");
 			}
-			Destroy(ivOther.gameObject.transform.gameObject);
+			Destroy(ivOther.gameObject);
 		}
 	}
 }

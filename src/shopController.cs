@@ -59,18 +59,15 @@ public class shopController : MonoBehaviour {
 	public gsShopItem nextItem(){
 		// Browsing stops at the last item instead of wrapping; previoustItem likewise stops at 0.
 		if(gvCurrentItem<gaShopItems.Length-1) gvCurrentItem++;
-		gsShopItem lvItem = gaShopItems[gvCurrentItem];
-		return lvItem;
+		return gaShopItems[gvCurrentItem];
 	}
 	public gsShopItem previoustItem(){
 		if(gvCurrentItem>0) gvCurrentItem--;
-		gsShopItem lvItem = gaShopItems[gvCurrentItem];
-		return lvItem;
+		return gaShopItems[gvCurrentItem];
 	}
 
 	public gsShopItem currentItem(){
-		gsShopItem lvItem = gaShopItems[gvCurrentItem];
-		return lvItem;
+		return gaShopItems[gvCurrentItem];
 	}
 	public void buyItem(){
 		// An owned character is only selected, and no coins change.
